@@ -171,7 +171,7 @@ public partial class MasterPage : System.Web.UI.MasterPage
         if (e.Item.Text == "Sign Out")
         {
             Session.Abandon();
-            Response.Redirect("~/frmLogin.aspx");
+            Response.Redirect("~/frmlogin.aspx");
         }
     }
 }

@@ -47,5 +47,13 @@ check "staff: welcome line" has 'Welcome , Ravi Kumar +\( +Testing Personnel +\)
 check "staff: Home Page and Sign Out" has 'href="MasterForms/Receivedchallan.aspx">Home Page</a>' '>Sign Out</a>'
 check "staff: no Master or Reports items" lacks 'level2|>Master<|>Reports<'
 
+link=$(sed -n "s/.*__doPostBack(&#39;\([^&]*\)&#39;,&#39;\([^&]*\)&#39;)\">Sign Out<.*/__EVENTTARGET=\1 __EVENTARGUMENT=\2/p" <<< "$page")
+post Default.aspx $link
+check "Sign Out: sent to the login page" has '^HTTP/1.1 302' '^Location: /frmlogin.aspx'
+get "$(sed -n 's/^Location: \///p' <<< "$page" | tr -d '\r')"
+check "Sign Out: the login page answers" has '^HTTP/1.1 200'
+get Default.aspx
+check "Sign Out: the session is gone" has '^HTTP/1.1 302' '^Location: /frmlogin.aspx'
+
 echo "$passed passed, $failed failed"
 [ $failed -eq 0 ]
