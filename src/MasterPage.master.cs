@@ -15,7 +15,7 @@ public partial class MasterPage : System.Web.UI.MasterPage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if ((this.Session["UserId"] == null && Convert.ToString(this.Session["UserId"]) == "") && (this.Session["UserRole"] == null && Convert.ToString(this.Session["UserRole"]) == ""))
+        if ((this.Session["UserId"] == null && Convert.ToString(this.Session["UserId"]) == "") || (this.Session["UserRole"] == null && Convert.ToString(this.Session["UserRole"]) == ""))
         {
             Response.Redirect("~/frmlogin.aspx");
         }
@@ -26,7 +26,7 @@ public partial class MasterPage : System.Web.UI.MasterPage
 
     private void AddRolewiseMenu()
     {
-       if (Convert.ToString(this.Session["UserRole"]) == "admin" || Convert.ToString( this.Session["UserRole"] ) == "Admin" || Convert.ToString (this.Session["UserRole"]) == "")
+       if (Convert.ToString(this.Session["UserRole"]) == "admin" || Convert.ToString( this.Session["UserRole"] ) == "Admin")
        {
            LIMSMenus.Items.Clear();
            MenuItem mnuTitle0 = new MenuItem();
