@@ -143,9 +143,9 @@ public partial class MasterPage : System.Web.UI.MasterPage
 
            LIMSMenus.Items.Add(mnuTitle1);
 
-           MenuItem mnuTitl10 = new MenuItem();
-           mnuTitl10.Text = "Sign Out";
-           LIMSMenus.Items.Add(mnuTitl10);
+           MenuItem mnuSignOut = new MenuItem();
+           mnuSignOut.Text = "Sign Out";
+           LIMSMenus.Items.Add(mnuSignOut);
         }
         else if (Convert.ToString(this.Session["UserRole"]) == "Sample Receiver" || Convert.ToString(this.Session["UserRole"]) == "Reviewing Officer" || Convert.ToString(this.Session["UserRole"]) == "Testing Personnel" || Convert.ToString(this.Session["UserRole"]) == "Office Staff")
         {
@@ -158,9 +158,9 @@ public partial class MasterPage : System.Web.UI.MasterPage
             subCat33.NavigateUrl = "~/MasterForms/Receivedchallan.aspx";
             LIMSMenus.Items.Add(subCat33);
           
-           MenuItem mnuTitl10 = new MenuItem();
-           mnuTitl10.Text = "Sign Out";
-           LIMSMenus.Items.Add(mnuTitl10);
+           MenuItem mnuSignOut = new MenuItem();
+           mnuSignOut.Text = "Sign Out";
+           LIMSMenus.Items.Add(mnuSignOut);
        
         
         }
