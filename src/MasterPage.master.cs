@@ -150,8 +150,6 @@ public partial class MasterPage : System.Web.UI.MasterPage
         else if (Convert.ToString(this.Session["UserRole"]) == "Sample Receiver" || Convert.ToString(this.Session["UserRole"]) == "Reviewing Officer" || Convert.ToString(this.Session["UserRole"]) == "Testing Personnel" || Convert.ToString(this.Session["UserRole"]) == "Office Staff")
         {
             LIMSMenus.Items.Clear();
-            MenuItem mnuTitle0 = new MenuItem();
-            mnuTitle0.Text = "Master";
 
             MenuItem subCat33 = new MenuItem();
             subCat33.Text = "Home Page";
